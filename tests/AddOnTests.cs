@@ -26,6 +26,7 @@ namespace AlibreAddOnAssembly.Tests
             try
             {
                 AlibreAddOn.AddOnLoad(IntPtr.Zero, null, IntPtr.Zero);
+                Assert.Single(Process.GetProcessesByName("AlibreControl"));
                 AlibreAddOn.AddOnInvoke(IntPtr.Zero, IntPtr.Zero, "session", true, 0, 0);
                 Assert.Single(Process.GetProcessesByName("AlibreControl"));
             }
