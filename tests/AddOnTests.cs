@@ -73,7 +73,7 @@ namespace AlibreAddOnAssembly.Tests
         }
 
         /// <summary>
-        /// Ends the AlibreControl processes that a test started, by their ids.
+        /// Ends every running AlibreControl process; the tests assume none ran before they began.
         /// </summary>
         private static void EndAlibreControl()
         {
